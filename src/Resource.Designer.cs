@@ -131,6 +131,36 @@ namespace ToGoForAndroid {
 			// aapt resource value: 0x7f050010
 			public const int previousText = 2131034128;
 			
+			// aapt resource value: 0x7f05001a
+			public const int HomeLabel7 = 2131034138;
+			
+			// aapt resource value: 0x7f05001b
+			public const int HomeLabel0 = 2131034139;
+			
+			// aapt resource value: 0x7f05001c
+			public const int HomeClassroomButton = 2131034140;
+			
+			// aapt resource value: 0x7f05001d
+			public const int HomeFavoritesButton = 2131034141;
+			
+			// aapt resource value: 0x7f05001e
+			public const int HomePreviousSessionsButton = 2131034142;
+			
+			// aapt resource value: 0x7f05001f
+			public const int HomeLockerButton = 2131034143;
+			
+			// aapt resource value: 0x7f050020
+			public const int HomeSkillCenterButton = 2131034144;
+			
+			// aapt resource value: 0x7f050021
+			public const int HomeClassroomLayout = 2131034145;
+			
+			// aapt resource value: 0x7f050022
+			public const int HomePreviousSessionsLayout = 2131034146;
+			
+			// aapt resource value: 0x7f050023
+			public const int HomeFavoritesLayout = 2131034147;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
