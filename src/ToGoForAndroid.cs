@@ -269,7 +269,7 @@ namespace ToGoForAndroid
 			var c = new iPhoneService.iPhone ("http://www.homeworkhelp.example/WebServices/iPhone.asmx");
 			System.Xml.XmlNode resources = null;
 			if (level == 0)
-				resources = c.GetTopicsXMLByType (position);
+				resources = c.GetTopicsXMLByType (Convert.ToInt32 (items[position].Id));
 			else if (level == 1)
 				resources = c.GetSubTopicsXML (items[position].Id);
 			else if (level == 2)
