@@ -75,9 +75,7 @@ namespace Android
 		{
 			if (intent.Component != null)
 			{
-				var activity = (Activity)Activator.CreateInstance(intent.Component);
-				activity.Intent = intent;
-				activity.Title = intent.Component.GetCustomAttribute<ActivityAttribute>()?.Label;
+				var activity = New(intent);
 				stack.Add(activity);
 				activity.Create(null);
 			}
@@ -88,6 +86,14 @@ namespace Android
 			}
 			else
 				otherApp = intent.Action == Intent.ActionView ? "browser opens " + intent.Data : "another app for " + intent.Action;
+		}
+
+		static Activity New(Intent intent)
+		{
+			var activity = (Activity)Activator.CreateInstance(intent.Component);
+			activity.Intent = intent;
+			activity.Title = intent.Component.GetCustomAttribute<ActivityAttribute>()?.Label;
+			return activity;
 		}
 
 		internal void Finish(Activity activity) => stack.Remove(activity);
@@ -152,7 +158,7 @@ namespace Android
 					var chooserMethod = web?.ChromeClient?.GetType().GetMethods()
 						.FirstOrDefault(m => m.Name == "openFileChooser" && m.IsDefined(typeof(Java.Interop.ExportAttribute)));
 					if (chooserMethod == null)
-						return "the page's file input does nothing";
+						return web == null ? "no web page is shown" : "the page's file input does nothing";
 					chooserMethod.Invoke(web.ChromeClient, new object[] { new ValueCallback(this), new Java.Lang.String(""), new Java.Lang.String("") });
 					return null;
 				case "close":
@@ -167,9 +173,7 @@ namespace Android
 					{
 						var state = new Bundle();
 						top.SaveState(state);
-						var recreated = (Activity)Activator.CreateInstance(top.GetType());
-						recreated.Intent = top.Intent;
-						recreated.Title = top.GetType().GetCustomAttribute<ActivityAttribute>()?.Label;
+						var recreated = New(top.Intent);
 						stack[stack.IndexOf(top)] = recreated;
 						recreated.Create(state);
 						recreated.RestoreState(state);
