@@ -12,13 +12,10 @@ namespace ToGoForAndroid.Tests
 	// A fresh device on an empty data folder, the app reaching the web service stand-in through the proxy setting.
 	static class Phone
 	{
-		internal static readonly IWebProxy Service = new WebProxy("http://127.0.0.1:" + FreePort());
+		static readonly int Port = FreePort();
+		static readonly WebProxy Service = new WebProxy("http://127.0.0.1:" + Port);
 
-		static Phone()
-		{
-			var server = new global::iPhoneService.Server(((WebProxy)Service).Address.Port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml"));
-			server.Start();
-		}
+		static Phone() => new global::iPhoneService.Server(Port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml")).Start();
 
 		internal static Device Start(bool tablet = false, string dataDir = null)
 		{

@@ -38,20 +38,10 @@ namespace iPhoneService
 			listener.Start();
 			new Thread(() =>
 			{
-				while (listener.IsListening)
-				{
-					try
-					{
-						Handle(listener.GetContext());
-					}
-					catch (Exception) when (!listener.IsListening)
-					{
-					}
-				}
+				for (;;)
+					Handle(listener.GetContext());
 			}) { IsBackground = true }.Start();
 		}
-
-		public void Stop() => listener.Close();
 
 		void Handle(HttpListenerContext context)
 		{
