@@ -74,8 +74,8 @@ namespace ToGoForAndroid
 	public static class Global
 	{
 		public static System.Xml.XmlNode UserDetails;
-		public static string LHHServerPath = "http://lhh.homeworkhelp.example/logininclassroom.aspx";
-		public static string WWWServerPath = "http://www.homeworkhelp.example/logininclassroom";
+		public static string LHHServerPath = "https://lhh.homeworkhelp.example/logininclassroom.aspx";
+		public static string WWWServerPath = "https://www.homeworkhelp.example/logininclassroom";
 		public static string ServerPath;
 		public static string ApiServerPath = "http://www.homeworkhelp.example/";
 		
@@ -267,26 +267,28 @@ namespace ToGoForAndroid
 		protected override void OnListItemClick (global::Android.Widget.ListView l, global::Android.Views.View v, int position, long id)
 		{
 			var c = new iPhoneService.iPhone ("http://www.homeworkhelp.example/WebServices/iPhone.asmx");
-			System.Xml.XmlNode resources = null;
-			if (level == 0)
-				resources = c.GetTopicsXMLByType (Convert.ToInt32 (items[position].Id));
-			else if (level == 1)
-				resources = c.GetSubTopicsXML (items[position].Id);
-			else if (level == 2)
-				resources = c.GetResourcesXML (Convert.ToInt32 (items[position].Id));
-			else if (level == 3)
-			{
-				Global.LaunchWebpageActivity (this, items [position].TextValues.Item1, items[position].Url);
-				return;
-			}
+			new global::Java.Lang.Thread (() => {
+				System.Xml.XmlNode resources = null;
+				if (level == 0)
+					resources = c.GetTopicsXMLByType (Convert.ToInt32 (items[position].Id));
+				else if (level == 1)
+					resources = c.GetSubTopicsXML (items[position].Id);
+				else if (level == 2)
+					resources = c.GetResourcesXML (Convert.ToInt32 (items[position].Id));
+				else if (level == 3)
+				{
+					RunOnUiThread (() => Global.LaunchWebpageActivity (this, items [position].TextValues.Item1, items[position].Url));
+					return;
+				}
 			
-			global::Android.Content.Intent resourcesIntent = new global::Android.Content.Intent();
-			resourcesIntent.AddFlags (global::Android.Content.ActivityFlags.NewTask);
-			resourcesIntent.SetClass (this, typeof(SkillsCenterActivity));
-			resourcesIntent.PutExtra("Title", items[position].TextValues.Item1);
-			resourcesIntent.PutExtra ("Xml", resources.OuterXml);
-			resourcesIntent.PutExtra ("Level", level);
-			this.StartActivity(resourcesIntent);
+				global::Android.Content.Intent resourcesIntent = new global::Android.Content.Intent();
+				resourcesIntent.AddFlags (global::Android.Content.ActivityFlags.NewTask);
+				resourcesIntent.SetClass (this, typeof(SkillsCenterActivity));
+				resourcesIntent.PutExtra("Title", items[position].TextValues.Item1);
+				resourcesIntent.PutExtra ("Xml", resources.OuterXml);
+				resourcesIntent.PutExtra ("Level", level);
+				RunOnUiThread (() => this.StartActivity(resourcesIntent));
+			}).Start ();
 		}
 	}
 	

@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Threading;
 using Xunit;
 
 namespace ToGoForAndroid.Tests
@@ -18,7 +22,7 @@ namespace ToGoForAndroid.Tests
 			{
 				var screen = phone.Run("tap " + button);
 				Assert.StartsWith("[< Tutor.com - " + title + "]", screen);
-				Assert.Contains("web: " + Global.WWWServerPath + "?u=" + path + "&Direct=1&" + Ann, screen);
+				Assert.Contains("web: https://www.homeworkhelp.example/logininclassroom?u=" + path + "&Direct=1&" + Ann, screen);
 				phone.Run("back");
 			}
 		}
@@ -56,6 +60,40 @@ namespace ToGoForAndroid.Tests
 			Assert.Contains("[< Tutor.com - Algebra] portrait\n0. Linear Equations | 2 items\n1. Quadratics | 1 items\n", phone.Run("item 0"));
 			Assert.Contains("0. Solving for x | Lesson - Video\n1. Slope Practice | Worksheet - PDF\n", phone.Run("item 0"));
 			Assert.Contains("[< Slope Practice] portrait\nwebViewPlaceholder\nweb: http://www.homeworkhelp.example/resources/5002\n", phone.Run("item 1"));
+		}
+
+		[Fact]
+		public void SkillsCenterCallsTheServiceOffTheMainThread()
+		{
+			var phone = Phone.Start();
+			phone.SignIn("ann", "ann-pass");
+			var proxy = new ThreadsProxy(WebRequest.DefaultWebProxy);
+			WebRequest.DefaultWebProxy = proxy;
+			phone.Run("tap HomeSkillCenterButton");
+
+			Assert.StartsWith("[< Tutor.com - Study]", phone.Run("item 0"));
+			Assert.NotEmpty(proxy.Threads);
+			Assert.DoesNotContain(Thread.CurrentThread, proxy.Threads);
+		}
+
+		// Notes the thread of each web request that goes through it.
+		sealed class ThreadsProxy : IWebProxy
+		{
+			readonly IWebProxy proxy;
+
+			public ThreadsProxy(IWebProxy proxy) => this.proxy = proxy;
+
+			public List<Thread> Threads { get; } = new List<Thread>();
+
+			public ICredentials Credentials { get; set; }
+
+			public Uri GetProxy(Uri destination)
+			{
+				Threads.Add(Thread.CurrentThread);
+				return proxy.GetProxy(destination);
+			}
+
+			public bool IsBypassed(Uri host) => false;
 		}
 
 		[Fact]

@@ -25,6 +25,16 @@ namespace Java.Lang
 
 		public override string ToString() => value;
 	}
+
+	// A thread of the app's own, beside the device's main thread.
+	public class Thread : Object
+	{
+		readonly Action runnable;
+
+		public Thread(Action runnable) => this.runnable = runnable;
+
+		public void Start() => Android.Device.Current.Background(runnable);
+	}
 }
 
 namespace Java.Interop
@@ -312,6 +322,8 @@ namespace Android.App
 		public void StartActivityForResult(Intent intent, int requestCode) => Device.Current.Start(intent, this, requestCode);
 
 		public void Finish() => Device.Current.Finish(this);
+
+		public void RunOnUiThread(Action action) => Device.Current.Post(action);
 
 		public virtual void OnBackPressed() => Finish();
 

@@ -2,10 +2,12 @@
 // MainLauncher activity, keeps the back stack, prints the screen as text and carries out one typed command a line.
 // mono Android.exe <path of ToGoForAndroid.dll> [--tablet] [--data DIR]
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Text;
 using Android.App;
 using Android.Content;
@@ -24,6 +26,8 @@ namespace Android
 		readonly List<Activity> stack = new List<Activity>();
 		string otherApp, pageSaid;
 		(Activity Caller, int RequestCode)? chooser;
+		readonly BlockingCollection<Action> mainThread = new BlockingCollection<Action>();
+		int running;
 
 		public Device(Assembly app, bool tablet = false, string dataDir = "device-data")
 		{
@@ -55,6 +59,7 @@ namespace Android
 		public string Launch()
 		{
 			Start(new Intent().SetClass(null, app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)), null, -1);
+			Settle();
 			return Screen();
 		}
 
@@ -63,7 +68,29 @@ namespace Android
 		{
 			var words = command.Split(new[] { ' ' }, 2);
 			var said = Do(words[0], words.Length > 1 ? words[1] : "");
+			Settle();
 			return (said == null ? "" : "! " + said + "\n") + Screen();
+		}
+
+		// The app's own threads run beside the main thread; what they hand it, and what they throw, runs on it.
+		internal void Background(Action run)
+		{
+			running++;
+			new System.Threading.Thread(() =>
+			{
+				try { run(); }
+				catch (Exception e) { Post(ExceptionDispatchInfo.Capture(e).Throw); }
+				finally { Post(() => running--); }
+			}).Start();
+		}
+
+		internal void Post(Action action) => mainThread.Add(action);
+
+		// The screen is shown once the app's threads are done and the main thread has run what they handed it.
+		void Settle()
+		{
+			while (running > 0 || mainThread.Count > 0)
+				mainThread.Take()();
 		}
 
 		internal int IdOf(string name) => (int)resource.GetNestedType("Id").GetField(name).GetValue(null);
