@@ -15,44 +15,44 @@ namespace ToGoForAndroid
 			base.OnCreate (bundle);
 
 			this.SetContentView (Resource.Layout.Home);
-			global::Android.Widget.TextView label7 = FindViewById <global::Android.Widget.TextView> (Resource.Id.HomeLabel7);
-			label7.Text = "Welcome to Tutor.com, " + Global.UserDetails.Attributes["DisplayName"].Value + "!";
+			global::Android.Widget.TextView welcomeLabel = FindViewById <global::Android.Widget.TextView> (Resource.Id.HomeLabel7);
+			welcomeLabel.Text = "Welcome to Tutor.com, " + Global.UserDetails.Attributes["DisplayName"].Value + "!";
 			
-			global::Android.Widget.TextView label0 = FindViewById <global::Android.Widget.TextView> (Resource.Id.HomeLabel0);
-			label0.Click += (object sender, global::System.EventArgs eventArgs) => {
+			global::Android.Widget.TextView signOutLabel = FindViewById <global::Android.Widget.TextView> (Resource.Id.HomeLabel0);
+			signOutLabel.Click += (object sender, global::System.EventArgs eventArgs) => {
 				this.Finish ();
 			};
 			
-			global::Android.Widget.Button action6 = FindViewById <global::Android.Widget.Button> (Resource.Id.HomeClassroomButton);
-			action6.Click += (object sender, global::System.EventArgs eventArgs) => {
+			global::Android.Widget.Button button = FindViewById <global::Android.Widget.Button> (Resource.Id.HomeClassroomButton);
+			button.Click += (object sender, global::System.EventArgs eventArgs) => {
 				Global.LaunchWebpageActivity (this,
 					"Tutor.com - Classroom",
 					Global.ServerPath + "?u=account%2F&Direct=1&UserGuid=" + Global.UserDetails.Attributes["userguid"].Value);
 			};
 			
-			action6 = FindViewById <global::Android.Widget.Button> (Resource.Id.HomeFavoritesButton);
-			action6.Click += (object sender, global::System.EventArgs eventArgs) => {
+			button = FindViewById <global::Android.Widget.Button> (Resource.Id.HomeFavoritesButton);
+			button.Click += (object sender, global::System.EventArgs eventArgs) => {
 				Global.LaunchWebpageActivity (this,
 					"Tutor.com - Favorites",
 					Global.ServerPath + "?u=account%2Ffavorite.aspx&Direct=1&UserGuid=" + Global.UserDetails.Attributes["userguid"].Value);
 			};
 			
-			action6 = FindViewById <global::Android.Widget.Button> (Resource.Id.HomePreviousSessionsButton);
-			action6.Click += (object sender, global::System.EventArgs eventArgs) => {
+			button = FindViewById <global::Android.Widget.Button> (Resource.Id.HomePreviousSessionsButton);
+			button.Click += (object sender, global::System.EventArgs eventArgs) => {
 				Global.LaunchWebpageActivity (this,
 					"Tutor.com - Previous Sessions",
 					Global.ServerPath + "?u=account%2Fprevious.aspx&Direct=1&UserGuid=" + Global.UserDetails.Attributes["userguid"].Value);
 			};
 			
-			action6 = FindViewById <global::Android.Widget.Button> (Resource.Id.HomeLockerButton);
-			action6.Click += (object sender, global::System.EventArgs eventArgs) => {
+			button = FindViewById <global::Android.Widget.Button> (Resource.Id.HomeLockerButton);
+			button.Click += (object sender, global::System.EventArgs eventArgs) => {
 				Global.LaunchWebpageActivity (this,
 					"Tutor.com - Locker",
 					Global.ServerPath + "?u=account%2Flocker.aspx&Direct=1&UserGuid=" + Global.UserDetails.Attributes["userguid"].Value);
 			};
 			
-			action6 = FindViewById <global::Android.Widget.Button> (Resource.Id.HomeSkillCenterButton);
-			action6.Click += (object sender, global::System.EventArgs eventArgs) => {
+			button = FindViewById <global::Android.Widget.Button> (Resource.Id.HomeSkillCenterButton);
+			button.Click += (object sender, global::System.EventArgs eventArgs) => {
 				StartActivity(typeof(SkillsCenterActivity));
 			};
 
