@@ -56,7 +56,7 @@ namespace ToGoForAndroid
 				StartActivity(typeof(SkillsCenterActivity));
 			};
 
-			bool isHashed = Convert.ToBoolean(Global.UserDetails.Attributes["IsHashed"].Value == "1");
+			bool isHashed = Global.UserDetails.Attributes["IsHashed"].Value == "1";
 			if (isHashed) {
 				FindViewById<global::Android.Widget.LinearLayout>(Resource.Id.HomeClassroomLayout).Visibility = global::Android.Views.ViewStates.Gone;
 				FindViewById<global::Android.Widget.LinearLayout>(Resource.Id.HomePreviousSessionsLayout).Visibility = global::Android.Views.ViewStates.Gone;
@@ -490,8 +490,8 @@ namespace ToGoForAndroid
 		}
 		
 		private bool isTablet(global::Android.Content.Context context) {
-		    bool xlarge = ((int)context.Resources.Configuration.ScreenLayout & (int)global::Android.Content.Res.ScreenLayout.SizeMask) == 4;
-			bool large = ((int)context.Resources.Configuration.ScreenLayout & (int)global::Android.Content.Res.ScreenLayout.SizeMask) == (int)global::Android.Content.Res.ScreenLayout.SizeLarge;
+		    bool xlarge = (context.Resources.Configuration.ScreenLayout & global::Android.Content.Res.ScreenLayout.SizeMask) == global::Android.Content.Res.ScreenLayout.SizeXlarge;
+			bool large = (context.Resources.Configuration.ScreenLayout & global::Android.Content.Res.ScreenLayout.SizeMask) == global::Android.Content.Res.ScreenLayout.SizeLarge;
 			return (xlarge || large);
 		}
 	}
@@ -515,8 +515,8 @@ namespace ToGoForAndroid
 		}
 		
 		private bool isTablet(global::Android.Content.Context context) {
-		    bool xlarge = ((int)context.Resources.Configuration.ScreenLayout & (int)global::Android.Content.Res.ScreenLayout.SizeMask) == 4;
-			bool large = ((int)context.Resources.Configuration.ScreenLayout & (int)global::Android.Content.Res.ScreenLayout.SizeMask) == (int)global::Android.Content.Res.ScreenLayout.SizeLarge;
+		    bool xlarge = (context.Resources.Configuration.ScreenLayout & global::Android.Content.Res.ScreenLayout.SizeMask) == global::Android.Content.Res.ScreenLayout.SizeXlarge;
+			bool large = (context.Resources.Configuration.ScreenLayout & global::Android.Content.Res.ScreenLayout.SizeMask) == global::Android.Content.Res.ScreenLayout.SizeLarge;
 			return (xlarge || large);
 		}
 	}

@@ -268,6 +268,7 @@ namespace Android.Content.Res
 	{
 		SizeNormal = 2,
 		SizeLarge = 3,
+		SizeXlarge = 4,
 		SizeMask = 15
 	}
 
