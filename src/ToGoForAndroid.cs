@@ -266,15 +266,15 @@ namespace ToGoForAndroid
 		
 		protected override void OnListItemClick (global::Android.Widget.ListView l, global::Android.Views.View v, int position, long id)
 		{
-			var c = new iPhoneService.iPhone ("http://www.homeworkhelp.example/WebServices/iPhone.asmx");
+			var iPhoneWebService = new iPhoneService.iPhone ("http://www.homeworkhelp.example/WebServices/iPhone.asmx");
 			new global::Java.Lang.Thread (() => {
 				System.Xml.XmlNode resources = null;
 				if (level == 0)
-					resources = c.GetTopicsXMLByType (Convert.ToInt32 (items[position].Id));
+					resources = iPhoneWebService.GetTopicsXMLByType (Convert.ToInt32 (items[position].Id));
 				else if (level == 1)
-					resources = c.GetSubTopicsXML (items[position].Id);
+					resources = iPhoneWebService.GetSubTopicsXML (items[position].Id);
 				else if (level == 2)
-					resources = c.GetResourcesXML (Convert.ToInt32 (items[position].Id));
+					resources = iPhoneWebService.GetResourcesXML (Convert.ToInt32 (items[position].Id));
 				else if (level == 3)
 				{
 					RunOnUiThread (() => Global.LaunchWebpageActivity (this, items [position].TextValues.Item1, items[position].Url));
